@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SS_DeactiveOnEnable : MonoBehaviour
+{
+public SS_DeactiveOnEnable()
+{
+    }
+    float t;
+    public float Timetodeactive = 1;
+
+    private void Update()
+    {
+        // Strictly greater: t equal to Timetodeactive keeps the object active.
+        if(t > Timetodeactive)
+        {
+            // An inactive object gets no Update calls until re-enabled.
+            gameObject.SetActive(false);
+
+        }
+    }
+}

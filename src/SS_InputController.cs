@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SS_InputController : MonoBehaviour
+{
+    
+    /// <summary>
+    /// Static, shared by every instance and scene.
+    /// </summary>
+    public static float Vertical;
+    public static Vector3 PointerPos;
+public SS_InputController()
+{
+    }
+
+}

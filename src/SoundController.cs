@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the AudioSources that other scripts play. They locate it with FindObjectOfType.
+/// </summary>
+public class SoundController : MonoBehaviour
+{
+    public static SoundController _SoundController;
+
+
+    public AudioSource StickmanhitSound;
+
+    public AudioSource ShootSound;
+
+    public AudioSource ExplosionSound;
+
+    public AudioSource MetalhitSound;
+
+    public AudioSource GroundHit;
+
+    public AudioSource WoodBrokeSound;
+}
