@@ -14,11 +14,11 @@ public class ExplodeNearScript : MonoBehaviour
     {
         // While CheckExplosion stays true, every listed tin is told to explode again on each
         // frame.
-        if (GetComponent<SS_Explosive>().CheckExplosion)
+        if (GetComponent<newexplosion>().CheckExplosion)
         {
             for (var i = 0; i < tins.Length; i++)
             {
-                tins[i].GetComponent<SS_Explosive>().Explode();
+                tins[i].GetComponent<newexplosion>().Explode();
             }
         }
     }

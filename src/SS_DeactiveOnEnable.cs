@@ -8,8 +8,14 @@ public SS_DeactiveOnEnable()
     float t;
     public float Timetodeactive = 1;
 
+    private void OnEnable()
+    {
+        t = 0;
+    }
+
     private void Update()
     {
+        t += Time.deltaTime;
         // Strictly greater: t equal to Timetodeactive keeps the object active.
         if(t > Timetodeactive)
         {

@@ -19,4 +19,10 @@ public class SoundController : MonoBehaviour
     public AudioSource GroundHit;
 
     public AudioSource WoodBrokeSound;
+
+    private void Update()
+    {
+        // SS_InGameUI stores "music": 0 for sound on, 1 for off.
+        AudioListener.volume = PlayerPrefs.GetInt("music") == 1 ? 0f : 1f;
+    }
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 public class newexplosion : MonoBehaviour
 {
     public bool Charge;
+    public bool CheckExplosion;
     public Vector3 forcedirection;
     private Rigidbody2D thisrigidbody;
     public float force;
@@ -70,6 +71,7 @@ public class newexplosion : MonoBehaviour
 
         Instantiate(explosinefect, transform.position, Quaternion.identity);
 
+        CheckExplosion = true;
         circleColliders.enabled = true;
         // Needs at least one child, or GetChild throws.
         transform.GetChild(0).gameObject.SetActive(false);
