@@ -110,11 +110,11 @@ public static class Scenes
         extra?.Invoke(root);
     }
 
-    // A figure: a trigger body that zones see as "Stickman", and two limbs on the stickmen's layer 8.
+    // A figure: a body that zones and the player see as "Stickman", and two limbs on the stickmen's layer 8.
     public static EnemyCharacter Stickman(GameObject parent, float x, float y)
     {
         var man = Obj("Stickman", parent, x, y);
-        Circle(man, 1, true);
+        Circle(man, 1);
         var enemy = man.AddComponent<EnemyCharacter>();
         enemy.bodypart = new[] { Limb(man, "EnemyHead", 0.6f), Limb(man, "EnemyBody", -0.4f) };
         return enemy;
