@@ -42,19 +42,21 @@ public class GameTests : IDisposable
     static void Press(string button) => ExecuteEvents.Execute(GameObject.Find(button), new PointerEventData(), ExecuteEvents.pointerDownHandler);
     int Count(string pattern) => Regex.Matches(log.ToString(), pattern).Count;
 
-    // The Shoot button, then the cooldown; the aim point starts on the cannon, which then fires left.
-    static void Fire()
+    // A press at pixel (x, 5) aims at world (x - 10, 0), and the cannon turns away from it: 6 fires
+    // right, 14 left. The release fires once the cooldown has passed.
+    static void Fire(float x)
     {
-        Find<SS_InGameUI>().Shoot();
+        Input.PressMouse(new Vector3(x, 5));
+        Engine.Frame(0.02f);
+        Input.ReleaseMouse();
         Engine.Run(0.6f);
     }
 
-    // A press at pixel (6, 5), world (-4, 0), turns the cannon to fire right; the release fires.
-    static void AimRight()
+    // The Shoot button fires where the cannon points.
+    static void ShootButton()
     {
-        Input.PressMouse(new Vector3(6, 5));
-        Engine.Frame(0.02f);
-        Input.ReleaseMouse();
+        Find<SS_InGameUI>().Shoot();
+        Engine.Run(0.6f);
     }
 
     // An explosive: its body is the first child; the blast is a trigger that Explode turns on.
@@ -159,7 +161,9 @@ public class GameTests : IDisposable
     public void SpendingEveryShotLosesAndBlocksTheWin()
     {
         Load("Level1");
-        for (var i = 0; i < 3; i++) Fire();
+        Fire(14);
+        ShootButton();
+        ShootButton();
         Engine.Run(3);
         Assert.Equal("0", Find<SS_InGameUI>().LaserCountText.text);
         Assert.True(Shown("GameOver"));
@@ -212,13 +216,13 @@ public class GameTests : IDisposable
             Scenes.Circle(box, 0.5f);
         });
         var gm = Find<GameManager>();
-        Fire();
+        Fire(14);
         Assert.False(Find<Butt>().obj.isKinematic);
         Assert.False(box.activeSelf);
         Assert.True(Shown("BoxPieces(Clone)"));
         Assert.Empty(Object.FindObjectsOfType<BulletScript>());
         Assert.Equal(2, gm.currentShot);
-        Fire();
+        ShootButton();
         Engine.Run(2.5f);
         Assert.Equal(2, gm.currentShot);
         Engine.Run(0.5f);
@@ -232,9 +236,7 @@ public class GameTests : IDisposable
         Load("Level1", root => other = Scenes.Stickman(root, 0, -6));
         var gm = Find<GameManager>();
         var man = Find<EnemyCharacter>();
-        Engine.Run(0.6f);
-        AimRight();
-        Engine.Run(0.2f);
+        Fire(6);
         Assert.Equal(1, gm.StickManCount);
         Assert.Null(man.transform.parent);
         Assert.All(man.bodypart, l => Assert.True(l.gameObject.layer == 13 && !l.isKinematic && !l.GetComponent<Collider2D>().isTrigger));
@@ -245,6 +247,7 @@ public class GameTests : IDisposable
         killer.transform.position = man.bodypart[0].transform.position;
         Engine.Frame(0.02f);
         Assert.Equal(1, gm.StickManCount);
+        Assert.Equal(2, man.bodypart.Sum(l => l.transform.childCount));
 
         other.bodypart[1].velocity = new Vector2(0, -20);
         Engine.Frame(0.02f);
@@ -261,9 +264,8 @@ public class GameTests : IDisposable
             tins = new[] { Barrel(root, -6, 0, 1), Barrel(root, -6, -10, 1), Barrel(root, -6, 10, 1) };
             tins[0].gameObject.AddComponent<ExplodeNearScript>().tins = new[] { tins[1].gameObject, tins[2].gameObject };
         });
-        Engine.Run(0.6f);
         Assert.DoesNotContain(tins, t => t.CheckExplosion);
-        Fire();
+        Fire(14);
         Assert.All(tins, t => Assert.True(t.CheckExplosion));
     }
 
@@ -282,9 +284,8 @@ public class GameTests : IDisposable
             second = Barrel(root, -8, -6, 0.6f);
         });
         var gm = Find<GameManager>();
-        Engine.Run(0.6f);
         Assert.Equal(2, gm.StickManCount);
-        Fire();
+        Fire(14);
         Assert.Equal(1, gm.StickManCount);
         Assert.True(second.CheckExplosion);
     }
@@ -353,8 +354,7 @@ public class GameTests : IDisposable
             Scenes.Circle(button, 0.5f);
             button.AddComponent<Expbutt>();
         });
-        Engine.Run(0.6f);
-        Fire();
+        Fire(14);
         Assert.True(falling.CheckExplosion);
     }
 
