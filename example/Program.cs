@@ -44,7 +44,7 @@ static void Show(string step)
     {
         var pc = GameObject.FindObjectOfType<PlayerControl>();
         line += $"; shots left {GameObject.FindObjectOfType<SS_InGameUI>().LaserCountText.text}; stickmen left {gm.StickManCount}" +
-                $"; cannon at {pc.CannonDir.rotation.eulerAngles.z:F0} degrees; laser {(pc.LazerObj.activeSelf ? "shown" : "hidden")}" +
+                $"; aim point {gm.CursorPos}; cannon at {pc.CannonDir.rotation.eulerAngles.z:F0} degrees; laser {(pc.LazerObj.activeSelf ? "shown" : "hidden")}" +
                 $"; bullets flying {GameObject.FindObjectsOfType<BulletScript>().Length}" +
                 (gm.gameWinBool ? "; level won" : gm.gameOverbool ? "; level lost" : "");
     }
