@@ -8,7 +8,7 @@ namespace UnityEngine
     public class AndroidJavaObject : IDisposable
     {
         readonly string label;
-        public AndroidJavaObject(string className, params object[] args) { label = className; }
+        public AndroidJavaObject(string className) { label = className; }
         public void Call(string methodName, params object[] args) => Debug.Log($"[java] {label}.{methodName}({string.Join(", ", args)})");
         public void Dispose() { }
         public override string ToString() => label;
