@@ -65,13 +65,14 @@ namespace UnityEngine
             foreach (var rb in Object.FindObjectsOfType<Rigidbody2D>().Where(r => !r.isKinematic))
                 rb.transform.position += (Vector3)rb.velocity * Time.deltaTime;
             var cs = Colliders();
+            var bodies = cs.ToDictionary(c => c, c => c.attachedRigidbody);
             var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
             for (var i = 0; i < cs.Count; i++)
                 for (var j = i + 1; j < cs.Count; j++)
                 {
                     CircleCollider2D a = cs[i], b = cs[j];
                     // A pair needs a body, and two colliders of one body never touch (both null is equal too).
-                    if (a.gameObject == b.gameObject || a.attachedRigidbody == b.attachedRigidbody ||
+                    if (a.gameObject == b.gameObject || bodies[a] == bodies[b] ||
                         !Overlap(a.transform.position, a.radius, b)) continue;
                     now.Add((a, b));
                     if (touching.ContainsKey((a, b))) continue;
