@@ -5,6 +5,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
+// The game is built for Android, where the ad bridge reaches the ad SDK's stand-in.
+Application.platform = RuntimePlatform.Android;
 Scenes.Install();
 SceneManager.LoadScene("MainMenu");
 Engine.Run(0.1f);

@@ -77,7 +77,7 @@ public class BulletScript : MonoBehaviour
                 GetComponent<CircleCollider2D>().isTrigger = true;
                 FindObjectOfType<SoundController>().StickmanhitSound.Play();
                 // The hit collider must be a child of the object that carries EnemyCharacter.
-                hit.transform.parent.GetComponent<EnemyCharacter>().Dead(hit.point, Quaternion.Euler(hit.normal),
+                hit.transform.parent.GetComponent<EnemyCharacter>().Dead(hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal),
                     hit.transform);
             }
 

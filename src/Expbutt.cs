@@ -6,8 +6,8 @@ public class Expbutt : MonoBehaviour
 
     private void Start()
     {
-        // Overwrites the Inspector value with the first newexplosion found in the scene.
-        explosion = FindObjectOfType<newexplosion>();
+        // With none assigned in the Inspector, takes the first newexplosion found in the scene.
+        if (explosion == null) explosion = FindObjectOfType<newexplosion>();
     }
 
     public void Explode()

@@ -47,9 +47,10 @@ public class PlayerControl : MonoBehaviour
 
 
         // Firing needs three things: the cooldown has passed, ShootLaser has been requested, and
-        // shots remain. Clearing ShootLaser makes one request give one bullet.
+        // shots remain beyond the bullets still in flight. Clearing ShootLaser makes one request
+        // give one bullet.
         if (Time.timeSinceLevelLoad - currentFireTime > timeBetweenBirdSpawn && gameManager.ShootLaser &&
-            gameManager.currentShot > 0)
+            gameManager.currentShot > FindObjectsOfType<BulletScript>().Length)
         {
             if (FindObjectOfType<SoundController>() != null)
             {

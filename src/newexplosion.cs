@@ -60,11 +60,12 @@ public class newexplosion : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing guards repeat calls. Each call plays the sound, spawns an effect and hides the first
-    /// child again.
+    /// Only the first call plays the sound, spawns an effect and hides the first child.
     /// </summary>
     public void Explode()
     {
+        if (used) return;
+        used = true;
         if (FindObjectOfType<SoundController>())
             FindObjectOfType<SoundController>().ExplosionSound.Play();
 

@@ -42,6 +42,9 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) => new Quaternion(z);
         public static Quaternion Euler(Vector3 euler) => new Quaternion(euler.z);
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.angle);
+        // A zero vector gives no turn, as Unity's.
+        public static Quaternion FromToRotation(Vector3 from, Vector3 to) => from.magnitude < 1e-5f || to.magnitude < 1e-5f ? identity
+            : new Quaternion((float)((Math.Atan2(to.y, to.x) - Math.Atan2(from.y, from.x)) * 180 / Math.PI));
         public Vector3 eulerAngles => new Vector3(0, 0, (angle % 360 + 360) % 360);
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(a.angle + b.angle);
         public static Vector3 operator *(Quaternion q, Vector3 v)

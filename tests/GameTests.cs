@@ -143,6 +143,7 @@ public class GameTests : IDisposable
     [Fact]
     public void EveryStickmanDownWinsTheLevel()
     {
+        Application.platform = RuntimePlatform.Android;
         Load("Level2", root => Scenes.Stickman(root, 8, 3));
         var gm = Find<GameManager>();
         Assert.Equal(2, gm.StickManCount);
@@ -160,9 +161,12 @@ public class GameTests : IDisposable
     [Fact]
     public void SpendingEveryShotLosesAndBlocksTheWin()
     {
+        Application.platform = RuntimePlatform.Android;
         Load("Level1");
         Fire(14);
         ShootButton();
+        ShootButton();
+        // Three bullets are in flight: a fourth is not fired.
         ShootButton();
         Engine.Run(3);
         Assert.Equal("0", Find<SS_InGameUI>().LaserCountText.text);
@@ -267,6 +271,7 @@ public class GameTests : IDisposable
         Assert.DoesNotContain(tins, t => t.CheckExplosion);
         Fire(14);
         Assert.All(tins, t => Assert.True(t.CheckExplosion));
+        Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Blast(Clone)"));
     }
 
     [Fact]
@@ -349,13 +354,15 @@ public class GameTests : IDisposable
         Engine.Reset();
         Load("Level1", root =>
         {
+            beside = Barrel(root, 0, -8, 1);
             falling = Barrel(root, 0, 8, 1);
             var button = Scenes.Obj("ExpButt", root, -5, 0);
             Scenes.Circle(button, 0.5f);
-            button.AddComponent<Expbutt>();
+            button.AddComponent<Expbutt>().explosion = falling;
         });
         Fire(14);
         Assert.True(falling.CheckExplosion);
+        Assert.False(beside.CheckExplosion);
     }
 
     [Fact]
@@ -478,8 +485,7 @@ public class GameTests : IDisposable
         ads.setListener("SuperADSDK");
         ads.interstitialAds();
         ads.videoAds();
-        Assert.Equal(before + 2, Count(@"\[java\]"));
-        Assert.Equal(1, Count(@"ADManager\.getInstance\(\)\.video\("));
+        Assert.Equal(before, Count(@"\[java\]"));
 
         Load("MainMenu");
         Assert.True(ads);

@@ -68,22 +68,30 @@ namespace com.brirevio.ad
         private void onPause()
         {
             Debug.Log("onpause");
-            // These references are never disposed, unlike in the other bridge calls, so each pause
-            // or resume leaves Java references to the garbage collector.
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance");
-            AnalystTool.Call("onPause", currentActivity);
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+                {
+                    AnalystTool.Call("onPause", currentActivity);
+                }
+            }
 
         }
 
         private void onResume()
         {
             Debug.Log("onresume");
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance");
-            AnalystTool.Call("onResume", currentActivity);
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+                {
+                    AnalystTool.Call("onResume", currentActivity);
+                }
+            }
 
         }
 
@@ -126,15 +134,16 @@ namespace com.brirevio.ad
 
         public void videoAds()
         {
-            // Unlike the other bridge calls, this has no Android platform check, so on other
-            // platforms it still tries to reach the Java classes.
-            using (AndroidJavaClass jclass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-            using (AndroidJavaObject activity = jclass.GetStatic<AndroidJavaObject>("currentActivity"))
-            using (AndroidJavaObject pluginInstance = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+            if (Application.platform == RuntimePlatform.Android)
             {
-                Debug.Log("load Video");
-                pluginInstance.Call("video", activity);
+                using (AndroidJavaClass jclass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject activity = jclass.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject pluginInstance = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+                {
+                    Debug.Log("load Video");
+                    pluginInstance.Call("video", activity);
 
+                }
             }
 
 
