@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_DeactiveOnEnable : MonoBehaviour
 {
-public SS_DeactiveOnEnable()
-{
-    }
     float t;
     public float Timetodeactive = 1;
 

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class SS_DetectButton : MonoBehaviour {
-public SS_DetectButton()
-{
-    }
     public Transform Cursor;
 
     void Update()

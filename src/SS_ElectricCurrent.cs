@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_ElectricCurrent : MonoBehaviour
 {
-public SS_ElectricCurrent()
-{
-    }
     public GameObject Electriceffect;
     private void OnTriggerEnter2D(Collider2D incoming)
     {

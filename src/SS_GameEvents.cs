@@ -3,9 +3,6 @@ using System;
 
 public class SS_GameEvents
 {
-public SS_GameEvents()
-{
-    }
     /// <summary>
     /// Static, so subscriptions outlive scene loads; listeners must remove themselves.
     /// </summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_GameOver : MonoBehaviour
 {
-public SS_GameOver()
-{
-    }
     private void OnEnable()
     {
         // Find sees only active objects; with no active "Shoot" this throws.

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_HUD : MonoBehaviour
 {
-public SS_HUD()
-{
-    }
     public GameManager gameManager;
 
 

@@ -8,8 +8,5 @@ public class SS_InputController : MonoBehaviour
     /// </summary>
     public static float Vertical;
     public static Vector3 PointerPos;
-public SS_InputController()
-{
-    }
 
 }

@@ -4,9 +4,6 @@ using UnityEngine.UI;
 
 public class SS_Inputsc : MonoBehaviour
 {
-public SS_Inputsc()
-{
-    }
 
     public Camera MainCam;
     public RectTransform myRectT;

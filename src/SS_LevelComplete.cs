@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 public class SS_LevelComplete : MonoBehaviour
 {
     GameManager gameManager;
-public SS_LevelComplete()
-{
-    }
     void OnEnable()
     {
         gameManager = FindObjectOfType<GameManager>();

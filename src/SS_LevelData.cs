@@ -3,9 +3,6 @@ using UnityEngine;
 [CreateAssetMenu(fileName = "DataSS_", menuName = "LevelDataSS_")]
 public class SS_LevelData : ScriptableObject 
 {
-public SS_LevelData()
-{
-    }
     /// <summary>
     /// One entry per level.
     /// </summary>
@@ -18,9 +15,6 @@ public SS_LevelData()
 [System.Serializable]
 public class SS_LevelBullets
 {
-public SS_LevelBullets()
-{
-    }
     /// <summary>
     /// Each level gets 10 bullets unless set otherwise.
     /// </summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_LevelUnlock : MonoBehaviour
 {
-public SS_LevelUnlock()
-{
-    }
     public GameObject PreviousLevel,levelLock;
 
     void Start()

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class SS_Levels : MonoBehaviour {
-public SS_Levels()
-{
-    }
     public List<Transform> childs =new List<Transform>();
 
     void Awake()

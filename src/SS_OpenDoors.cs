@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_OpenDoors : MonoBehaviour
 {
-public SS_OpenDoors()
-{
-    }
     public GameObject DoorUp, DoorDown;
 
     public bool OpenDoor;

@@ -4,9 +4,6 @@ using UnityEngine;
 /// Start and Update are empty, so this component adds no behaviour.
 /// </summary>
 public class SS_clamp : MonoBehaviour {
-public SS_clamp()
-{
-    }
 	void Start ()
     {
 	}

@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class SS_inputExplosive : MonoBehaviour {
-public SS_inputExplosive()
-{
-    }
     public SS_ParentExplosive parents;
     
     /// <summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class SS_line : MonoBehaviour
 {
-public SS_line()
-{
-    }
 
     LineRenderer lineRenderer;
 

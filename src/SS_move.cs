@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class SS_move : MonoBehaviour {
-public SS_move()
-{
-    }
     public Vector3 RotationSpeed;
 
     void Start ()

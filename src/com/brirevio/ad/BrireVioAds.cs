@@ -5,11 +5,6 @@ namespace com.brirevio.ad
 {
     public class BrireVioAds : MonoBehaviour
     {
-        public BrireVioAds()
-        {
-
-        }
-
         public void m_setListener()
         {
             // Passes this object's name, not the singleton's, so native callbacks go to the
