@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class EnemyCharacter : MonoBehaviour
 {
-    private GameManager gmmanager;
+    private GameManager gameManager;
     public Rigidbody2D[] bodypart;
     private bool dead;
 
     // Start is called before the first frame update
     private void Start()
     {
-        gmmanager = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
     }
 
     // Update is called once per frame
@@ -31,8 +31,8 @@ public class EnemyCharacter : MonoBehaviour
         if (!dead)
         {
             dead = true;
-            Instantiate(gmmanager.BloodEffect, pos, rot, hitobj);
-            gmmanager.StickManCount--;
+            Instantiate(gameManager.BloodEffect, pos, rot, hitobj);
+            gameManager.StickManCount--;
             // Detaching stops the ragdoll from following its former parent.
             transform.parent = null;
 
@@ -51,7 +51,7 @@ public class EnemyCharacter : MonoBehaviour
         if (!dead)
         {
             Debug.Log("46546541654165416541651651654165");
-            gmmanager.StickManCount--;
+            gameManager.StickManCount--;
             dead = true;
 
             for (var i = 0; i < bodypart.Length; i++)

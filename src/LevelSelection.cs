@@ -20,9 +20,9 @@ public class LevelSelection : MonoBehaviour
 
     private void buttonDown(object obj, EventArgs args)
     {
-        var string_obj = obj.ToString();
+        var sceneName = obj.ToString();
         // The button's string doubles as the scene name. Only names containing "Level" are loaded.
-        if (string_obj.Contains("Level"))
-            Initiate.Fade(string_obj, Color.black, 1);
+        if (sceneName.Contains("Level"))
+            Initiate.Fade(sceneName, Color.black, 1);
     }
 }

@@ -65,11 +65,11 @@ namespace com.brirevio.ad
             Debug.Log("onpause");
             if (Application.platform == RuntimePlatform.Android)
             {
-                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
-                using (AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+                using (AndroidJavaClass jclass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject activity = jclass.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject pluginInstance = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
                 {
-                    AnalystTool.Call("onPause", currentActivity);
+                    pluginInstance.Call("onPause", activity);
                 }
             }
 
@@ -80,11 +80,11 @@ namespace com.brirevio.ad
             Debug.Log("onresume");
             if (Application.platform == RuntimePlatform.Android)
             {
-                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
-                using (AndroidJavaObject AnalystTool = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
+                using (AndroidJavaClass jclass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject activity = jclass.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject pluginInstance = new AndroidJavaClass("com.brirevio.ad.ADManager").CallStatic<AndroidJavaObject>("getInstance"))
                 {
-                    AnalystTool.Call("onResume", currentActivity);
+                    pluginInstance.Call("onResume", activity);
                 }
             }
 
