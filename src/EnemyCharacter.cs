@@ -40,7 +40,7 @@ public class EnemyCharacter : MonoBehaviour
             for (var i = 0; i < bodypart.Length; i++)
             {
                 bodypart[i].isKinematic = false;
-                bodypart[i].transform.gameObject.layer = 13;
+                bodypart[i].gameObject.layer = 13;
                 bodypart[i].GetComponent<Collider2D>().isTrigger = false;
             }
         }
@@ -57,7 +57,7 @@ public class EnemyCharacter : MonoBehaviour
             for (var i = 0; i < bodypart.Length; i++)
             {
                 bodypart[i].isKinematic = false;
-                bodypart[i].transform.gameObject.layer = 13;
+                bodypart[i].gameObject.layer = 13;
             }
         }
     }

@@ -29,8 +29,8 @@ public class PlayerControl : MonoBehaviour
     {
         SoundControl = FindObjectOfType<SoundController>();
         gameManager = FindObjectOfType<GameManager>();
-        LazerObj.gameObject.SetActive(false);
-        cursor.gameObject.SetActive(false);
+        LazerObj.SetActive(false);
+        cursor.SetActive(false);
     }
 
     // Update is called once per frame
@@ -84,14 +84,14 @@ public class PlayerControl : MonoBehaviour
 
         if (Input.GetMouseButton(0))
         {
-            LazerObj.gameObject.SetActive(true);
-            cursor.gameObject.SetActive(true);
+            LazerObj.SetActive(true);
+            cursor.SetActive(true);
         }
 
         if (Input.GetMouseButtonUp(0))
         {
-            LazerObj.gameObject.SetActive(false);
-            cursor.gameObject.SetActive(false);
+            LazerObj.SetActive(false);
+            cursor.SetActive(false);
         }
     }
 

@@ -14,7 +14,7 @@ public class SS_LevelComplete : MonoBehaviour
         // Checked so a missing "Shoot" does not throw.
         if (GameObject.Find("Shoot"))
         {
-            GameObject.Find("Shoot").gameObject.SetActive(false);
+            GameObject.Find("Shoot").SetActive(false);
         }  
     }
 }

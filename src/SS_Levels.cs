@@ -9,7 +9,7 @@ public class SS_Levels : MonoBehaviour {
     {
         foreach (Transform child in transform)
         {
-            childs.Add(child.gameObject.transform);
+            childs.Add(child);
         }
 
 
@@ -17,9 +17,9 @@ public class SS_Levels : MonoBehaviour {
         {
             
             // Buttons become Level1..LevelN by order; these names are PlayerPrefs keys.
-            childs[i].transform.name = ("Level" + (i+1));
+            childs[i].name = "Level" + (i+1);
             // Each button's first child must carry a Text.
-            childs[i].GetChild(0).GetComponent<Text>().text = childs[i].transform.name;
+            childs[i].GetChild(0).GetComponent<Text>().text = childs[i].name;
 
         }
 
