@@ -38,12 +38,12 @@ public class PlayerControl : MonoBehaviour
     private void Update()
     {
         Cursor.position = gameManager.CursorPos;
-        var AngleDirection = new Vector2(Cursor.position.x - CannonDir.position.x,
+        var aimDirection = new Vector2(Cursor.position.x - CannonDir.position.x,
             Cursor.position.y - CannonDir.position.y);
 
         // Negated so the cannon's right axis points away from the cursor. For example, a cursor to
         // the right leaves the right axis facing left.
-        CannonDir.right = -AngleDirection;
+        CannonDir.right = -aimDirection;
 
 
         // Firing needs three things: the cooldown has passed, ShootLaser has been requested, and
